@@ -1,0 +1,54 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Jewel : MonoBehaviour {
+
+    [SerializeField]
+
+    public List<int> Collected = new List<int>();
+
+    private int Jewels;
+
+    public GameObject jewel_pickup;
+
+
+
+    void Update () {
+
+        if (Jewels >= 10)
+        {
+
+        }
+
+        Jewels = Collected.Count;
+    
+    }
+
+    void OnGUI()
+    {
+      
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        // Jewels is copied from Collected.Count in Update, so this compares last frame's count.
+        if (Jewels >= 10) //There are only 10 Jewels in the inventory 
+        {
+            Debug.Log("Inventory Is Full!");
+            return;
+        }
+
+        // This counts every trigger contact, not only jewel_pickup.
+        Collected.Add(1);
+        if (other.gameObject == jewel_pickup)
+        {
+
+            Destroy(jewel_pickup.gameObject); 
+            
+        }
+
+
+
+
+    }
+}
