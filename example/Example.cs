@@ -36,6 +36,7 @@ public static class Example
 	public static void Step (string line)
 	{
 		MVLSelection game = GameObject.Find ("GameManager").GetComponent<MVLSelection> ();
+		line = line.Trim ();
 		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		string argument = words.Length == 2 ? words [1] : null;
 		int frames = 1;
