@@ -38,10 +38,9 @@ public class Jewel : MonoBehaviour {
             return;
         }
 
-        // This counts every trigger contact, not only jewel_pickup.
-        Collected.Add(1);
         if (other.gameObject == jewel_pickup)
         {
+            Collected.Add(1);
 
             Destroy(jewel_pickup.gameObject); 
             

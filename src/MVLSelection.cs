@@ -313,9 +313,12 @@ public class MVLSelection : MonoBehaviour {
 			}
 		}
 
-		// Level 15 is handled by no next-level case in Start, so its next button is hidden.
+		// Level 15 is handled by no next-level case in Start, so its next button is hidden, and
+		// shown again once another level is played.
 		if (PlayerPrefs.GetInt ("CurrentLevel") == 15) {
 			NextLevelButton.SetActive (false);
+		} else {
+			NextLevelButton.SetActive (true);
 		}
 
 		// Each frame eases the selection camera a fraction of 10 × deltaTime toward a point 15

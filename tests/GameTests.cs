@@ -250,6 +250,8 @@ public class GameTests
 		Assert.True (Game.MainMenuPanel.activeSelf);
 		Assert.False (Game.LevelUIPanel.activeSelf || Game.Vehicles [2].transform.position.z == 50);
 		Assert.True (PlayerPrefs.GetInt ("Restart") == 0 && PlayerPrefs.GetInt ("NextLevel") == 0);
+		Play ("wait 0.1", "Level03", "LevelComplete");
+		Assert.True (Game.NextLevelButton.activeSelf);
 	}
 
 	[Fact]
@@ -312,19 +314,18 @@ public class GameTests
 	}
 
 	[Fact]
-	public void JewelCountsContactsDestroysThePickupAndStopsAtTen ()
+	public void JewelCountsOnlyThePickupDestroysItAndStopsAtTen ()
 	{
 		Play ("Level01", "touch FinishCheckpoint00");
 		Jewel jewel = Game.Vehicles [0].GetComponent<Jewel> ();
-		Assert.Single (jewel.Collected);
-		Assert.NotNull (GameObject.Find ("JewelPickup"));
-		Play ("touch JewelPickup");
-		Assert.Null (GameObject.Find ("JewelPickup"));
-		for (int i = 2; i < 11; i++)
-		{
-			Play ("touch FinishCheckpoint00");
-		}
-		Assert.Equal (10, jewel.Collected.Count);
+		Assert.Empty (jewel.Collected);
+		jewel.Collected.AddRange (Enumerable.Repeat (1, 10));
+		Play ("wait 0.1", "touch JewelPickup");
 		Assert.Contains ("Inventory Is Full!", output.ToString ());
+		Assert.NotNull (GameObject.Find ("JewelPickup"));
+		jewel.Collected.Clear ();
+		Play ("wait 0.1", "touch JewelPickup");
+		Assert.Single (jewel.Collected);
+		Assert.Null (GameObject.Find ("JewelPickup"));
 	}
 }
