@@ -42,7 +42,7 @@ public class Jewel : MonoBehaviour {
         {
             Collected.Add(1);
 
-            Destroy(jewel_pickup.gameObject); 
+            Destroy(jewel_pickup); 
             
         }
 

@@ -78,8 +78,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return GetComponent<Transform> (); } }
 
-		public GameObject gameObject { get { return this; } }
-
 		public GameObject (string name)
 		{
 			this.name = name;
