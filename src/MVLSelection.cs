@@ -337,7 +337,7 @@ public class MVLSelection : MonoBehaviour {
 
 		if (TimerBool) 
 		{
-			pointsText.text = (PointsSystem.totalPoints).ToString();
+			pointsText.text = PointsSystem.totalPoints.ToString();
 			// Shows whole seconds rounded down, e.g. 9.7 remaining displays "9".
 			timerText.text = Mathf.FloorToInt(Timer).ToString();
 	
