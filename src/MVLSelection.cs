@@ -54,11 +54,11 @@ public class MVLSelection : MonoBehaviour {
     /// </summary>
     void Awake()
     {
-		foreach (GameObject vehicles in Vehicles) 
+		foreach (GameObject vehicle in Vehicles) 
 		{
-			vehicles.GetComponent<RCCCarControllerV2> ().canControl = false;
-			vehicles.GetComponent<RCCCarControllerV2> ().runEngineAtAwake = false;
-			vehicles.GetComponent<RCCCarControllerV2> ().engineRunning = false;
+			vehicle.GetComponent<RCCCarControllerV2> ().canControl = false;
+			vehicle.GetComponent<RCCCarControllerV2> ().runEngineAtAwake = false;
+			vehicle.GetComponent<RCCCarControllerV2> ().engineRunning = false;
 		}
 
     }
