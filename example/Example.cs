@@ -84,7 +84,7 @@ public static class Example
 		pickup.AddComponent<Collider> ();
 		pickup.transform.position = new Vector3 (5, 0, 40);
 		game.Vehicles = new GameObject[3];
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < game.Vehicles.Length; i++)
 		{
 			GameObject truck = new GameObject ("Truck0" + (i + 1));
 			truck.transform.position = new Vector3 (i * 10, 0, 0);
